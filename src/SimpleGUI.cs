@@ -158,15 +158,14 @@ public class SimpleGUI : MonoBehaviour
                 if (PlayerPrefs.GetString("SoundOn") == "True")
                 {
                     GetComponent<AudioSource>().Play();
-                    // Listener volume is global, so it goes back to 1 either way. With sound off,
-                    // only this source's music is stopped.
-                    AudioListener.volume = 1;
                 }
                 if (PlayerPrefs.GetString("SoundOn") == "False")
                 {
                     GetComponent<AudioSource>().Stop();
-                    AudioListener.volume = 1;
                 }
+                // Listener volume is global, so it goes back to 1 either way. With sound off,
+                // only this source's music is stopped.
+                AudioListener.volume = 1;
                 Time.timeScale = 1;
 
             }
@@ -178,13 +177,12 @@ public class SimpleGUI : MonoBehaviour
                 if (PlayerPrefs.GetString("SoundOn") == "True")
                 {
                     GetComponent<AudioSource>().Play();
-                    AudioListener.volume = 1;
                 }
                 if (PlayerPrefs.GetString("SoundOn") == "False")
                 {
                     GetComponent<AudioSource>().Stop();
-                    AudioListener.volume = 1;
                 }
+                AudioListener.volume = 1;
 
                 // timeScale carries across scene loads, so it is reset before reloading.
                 IsPause = false;
@@ -196,6 +194,7 @@ public class SimpleGUI : MonoBehaviour
             {
                 Load();
                 IsPause = false;
+                AudioListener.volume = 1;
                 Time.timeScale = 1;
                 Application.LoadLevel(0);
             }

@@ -102,14 +102,17 @@ public class SimpleGUITests
     [InlineData(600, null)]
     [InlineData(260, "Round")]
     [InlineData(430, "0")]
-    public void PauseScreenButtonsEndThePause(float x, string level)
+    [InlineData(600, null, "")]
+    [InlineData(260, "Round", "")]
+    public void PauseScreenButtonsEndThePause(float x, string level, string sound = "True")
     {
+        PlayerPrefs.SetString("SoundOn", sound);
         Application.requestedLevel = null;
         Frame(0, 0, key: KeyCode.Escape);
         music.Stop();
         Frame(x, 260, click: true);
-        Assert.Equal((false, 1f, level), (SimpleGUI.IsPause, Time.timeScale, Application.requestedLevel));
-        Assert.Equal(level != "0", music.isPlaying);
+        Assert.Equal((false, 1f, 1f, level), (SimpleGUI.IsPause, Time.timeScale, AudioListener.volume, Application.requestedLevel));
+        Assert.Equal(level != "0" && sound != "", music.isPlaying);
         Assert.Equal(level != null, Handheld.activityIndicatorStarted);
         Assert.Equal(level != null, Handheld.activityIndicatorStyle == AndroidActivityIndicatorStyle.Large);
     }
